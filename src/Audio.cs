@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Audio : MonoBehaviour
+{
+    public Sound[] sounds;
+
+    private void Awake()
+    {
+        foreach (Sound i in sounds)
+        {
+            // Each sound gets its own AudioSource so they can play at the same time.
+            i.source = gameObject.AddComponent<AudioSource>();
+            i.source.volume = i.volume;
+            i.source.clip = i.clip;
+        }
+    }
+    public void play(string name)
+    {
+        // Find returns null when no sound has this name, so the Play call then throws.
+        Sound s = System.Array.Find(sounds, sound => sound.name == name);
+        s.source.Play();
+    }
+}
