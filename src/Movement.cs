@@ -9,13 +9,13 @@ public class Movement : MonoBehaviour
     public int start;
 
     // Update is called once per frame
-    void FixedUpdate()
+    void Update()
     {
         if(Input.GetKeyDown(KeyCode.Space))
         {
             // Sets velocity outright rather than adding to it, so each tap resets the climb
             // regardless of falling speed.
-            player.linearVelocityY = upwardForce * 100f * Time.deltaTime;
+            player.linearVelocityY = upwardForce * 100f * Time.fixedDeltaTime;
             // The first press resumes time, which implies the scene starts paused with timeScale
             // 0.
             if (start == 0)

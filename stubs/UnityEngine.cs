@@ -80,12 +80,12 @@ namespace UnityEngine
 
     public struct Vector3
     {
-        public float x, y, z;
+        public float x, y;
 
         public static Vector3 left => new Vector3 { x = -1 };
         public static Vector3 up => new Vector3 { y = 1 };
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3 { x = a.x + b.x, y = a.y + b.y, z = a.z + b.z };
-        public static Vector3 operator *(Vector3 a, float d) => new Vector3 { x = a.x * d, y = a.y * d, z = a.z * d };
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3 { x = a.x + b.x, y = a.y + b.y };
+        public static Vector3 operator *(Vector3 a, float d) => new Vector3 { x = a.x * d, y = a.y * d };
     }
 
     public struct Quaternion
@@ -138,6 +138,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1;
     }
 
@@ -203,7 +204,7 @@ namespace UnityEngine.SceneManagement
 
         internal static IEnumerable<T> Components<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>();
 
-        // Runs one frame of the open scene, with the key pressed in it.
+        // Runs one frame, with the key pressed in it.
         public static void Frame(KeyCode key)
         {
             Input.down = key;
@@ -211,7 +212,7 @@ namespace UnityEngine.SceneManagement
             List<MonoBehaviour> scripts = Components<MonoBehaviour>().Where(s => s.enabled).ToList();
             List<MonoBehaviour> fresh = scripts.Where(s => !s.awake).ToList();
             fresh.ForEach(s => s.awake = true);
-            foreach ((string method, List<MonoBehaviour> group) in new[] { ("Awake", fresh), ("Start", fresh), ("FixedUpdate", scripts), ("Update", scripts) })
+            foreach ((string method, List<MonoBehaviour> group) in new[] { ("Awake", fresh), ("Start", fresh), ("FixedUpdate", Time.timeScale > 0 ? scripts : new()), ("Update", scripts) })
             {
                 foreach (MonoBehaviour script in group)
                 {

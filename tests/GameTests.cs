@@ -25,6 +25,7 @@ public class GameTests
     [Fact]
     public void SpaceLiftsThePlayer()
     {
+        Time.timeScale = 0;
         Assert.Contains("speed 20 ", Play("start\nspace")[1]);
     }
 
