@@ -12,7 +12,7 @@ public class ObjectSpawner : MonoBehaviour
     public GameObject object07;
     public GameObject object08;
 
-    private int object00;
+    private int index;
     private float timer;
     void Start()
     {
@@ -23,7 +23,7 @@ public class ObjectSpawner : MonoBehaviour
     {
         // Casting truncates toward zero, so 0 to 7.4 gives 0 through 7; only values from 7.0 up
         // yield 7, making case 7 rarer than the rest.
-        object00 = (int)UnityEngine.Random.Range(0,7.4f);
+        index = (int)UnityEngine.Random.Range(0,7.4f);
         // A higher speedVary shortens the wait: at speedVary 0.3 the delay is 2 - 1.5 = 0.5
         // seconds, at -0.2 it is 3 seconds.
         if (timer < spawnDelay - gameObject.GetComponent<Manager>().speedVary*5)
@@ -31,15 +31,15 @@ public class ObjectSpawner : MonoBehaviour
             timer += Time.deltaTime;
             return;
         }
-        spawner(object00);
+        spawner(index);
         timer = 0;
     }
     /// <summary>
     /// Indexes outside 0 to 7 match no case and spawn nothing.
     /// </summary>
-    void spawner(int a)
+    void spawner(int index)
     {
-        switch(a)
+        switch(index)
         {
             case 0:
              // The int Range overload excludes its maximum, so this offset is -7 through -3.
