@@ -6,12 +6,12 @@ public class Audio : MonoBehaviour
 
     private void Awake()
     {
-        foreach (Sound i in sounds)
+        foreach (Sound s in sounds)
         {
             // Each sound gets its own AudioSource so they can play at the same time.
-            i.source = gameObject.AddComponent<AudioSource>();
-            i.source.volume = i.volume;
-            i.source.clip = i.clip;
+            s.source = gameObject.AddComponent<AudioSource>();
+            s.source.volume = s.volume;
+            s.source.clip = s.clip;
         }
     }
     public void play(string name)
