@@ -28,7 +28,7 @@ public class Movement : MonoBehaviour
     /// <summary>
     /// Every trigger exit counts, so any trigger the player leaves adds a point.
     /// </summary>
-    private void OnTriggerExit2D(Collider2D score)
+    private void OnTriggerExit2D(Collider2D other)
     {
         playerscore++;
     }
